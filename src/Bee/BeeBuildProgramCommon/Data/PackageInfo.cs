@@ -1,0 +1,8 @@
+namespace BeeBuildProgramCommon.Data
+{
+    public class PackageInfo
+    {
+        public string Name;
+        public string ResolvedPath;
+    }
+}
