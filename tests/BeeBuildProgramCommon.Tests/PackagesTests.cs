@@ -12,6 +12,7 @@ namespace BeeBuildProgramCommon.Tests
         {
             Packages.Initialize(new[] { s_Info });
             Assert.Equal("/cache/com.a/Editor/A.cs", Packages.Resolve("Packages/com.a/Editor/A.cs").ToString());
+            Assert.Equal("/cache/com.a", Packages.Resolve("Packages/com.a").ToString());
             Assert.Equal("Assets/B.cs", Packages.Resolve("Assets/B.cs").ToString());
             Assert.Equal("Packages/com.b/C.cs", Packages.Resolve("Packages/com.b/C.cs").ToString());
         }
@@ -21,6 +22,7 @@ namespace BeeBuildProgramCommon.Tests
         {
             Packages.Initialize(new[] { s_Info });
             Assert.Same(s_Info, Packages.PackageInfoForPath("Packages/com.a/A.cs"));
+            Assert.Same(s_Info, Packages.PackageInfoForPath("Packages/com.a"));
             Assert.Null(Packages.PackageInfoForPath("Assets/A.cs"));
         }
     }

@@ -33,6 +33,8 @@ namespace BeeBuildProgramCommon
                 return null;
 
             int end = s.IndexOf('/', k_Start);
+            if (end < 0)
+                end = s.Length;
             return s.Substring(k_Start, end - k_Start);
         }
 
@@ -42,9 +44,11 @@ namespace BeeBuildProgramCommon
                 return s;
 
             int end = s.IndexOf('/', k_Start);
+            if (end < 0)
+                end = s.Length;
             var package = s.Substring(k_Start, end - k_Start);
             if (m_VirtualPackages.TryGetValue(package, out var packagePath))
-                return packagePath.Combine(s.Substring(end + 1));
+                return end == s.Length ? packagePath : packagePath.Combine(s.Substring(end + 1));
             return s;
         }
     }
