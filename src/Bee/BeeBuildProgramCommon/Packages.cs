@@ -27,29 +27,29 @@ namespace BeeBuildProgramCommon
             return m_PackageInfos[packageName];
         }
 
-        static string PackageNameFromPath(string s)
+        static string PackageNameFromPath(string path)
         {
-            if (!s.StartsWith("Packages/"))
+            if (!path.StartsWith("Packages/"))
                 return null;
 
-            int end = s.IndexOf('/', k_Start);
+            int end = path.IndexOf('/', k_Start);
             if (end < 0)
-                end = s.Length;
-            return s.Substring(k_Start, end - k_Start);
+                end = path.Length;
+            return path.Substring(k_Start, end - k_Start);
         }
 
-        public static NPath Resolve(string s)
+        public static NPath Resolve(string path)
         {
-            if (!s.StartsWith("Packages/"))
-                return s;
+            if (!path.StartsWith("Packages/"))
+                return path;
 
-            int end = s.IndexOf('/', k_Start);
+            int end = path.IndexOf('/', k_Start);
             if (end < 0)
-                end = s.Length;
-            var package = s.Substring(k_Start, end - k_Start);
+                end = path.Length;
+            var package = path.Substring(k_Start, end - k_Start);
             if (m_VirtualPackages.TryGetValue(package, out var packagePath))
-                return end == s.Length ? packagePath : packagePath.Combine(s.Substring(end + 1));
-            return s;
+                return end == path.Length ? packagePath : packagePath.Combine(path.Substring(end + 1));
+            return path;
         }
     }
 }
